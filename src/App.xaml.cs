@@ -1,6 +1,5 @@
-using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.UnityExtensions;
-using Microsoft.Practices.Unity;
+using Unity;
 using ObnoNix.Model;
 using System;
 using System.Windows;

@@ -101,6 +101,7 @@ namespace ObnoNix.ViewModels
             // current; this view model stays referenced by the controller for as long as that
             // subscription lasts.
             controller.WidthChanged += this.OnWidthChanged;
+            agentService.LyncStatusChanged += this.OnLyncStatusChanged;
  
             // The initial width comes from the main window, since no size change has happened yet
             // when the view model is built.
