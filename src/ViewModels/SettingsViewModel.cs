@@ -134,10 +134,10 @@ namespace ObnoNix.ViewModels
                 else 
                 {
                     // For a range that wraps past midnight, such as 22 to 6, the end time is read
-                    // at index 6 and the start time at index 21; a start hour of 0 here would ask
-                    // for index -1.
+                    // at index 6 and the start time at index 21; a stored range of 0 to 0 reads the
+                    // first start time instead of index -1.
                     this.currEndTime = ConvertToLocalized(this.endTimes.GetItemAt(nsSettings.DNDTimes.EndTime));
-                    this.currStartTime = ConvertToLocalized(this.startTimes.GetItemAt(nsSettings.DNDTimes.StartTime - 1));
+                    this.currStartTime = ConvertToLocalized(this.startTimes.GetItemAt(Math.Max(nsSettings.DNDTimes.StartTime - 1, 0)));
                 }
             }
         }
