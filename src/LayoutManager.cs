@@ -8,7 +8,7 @@ namespace ObnoNix
     /// </summary>
     public class LayoutManager : ILayoutManager
     {
-        private string arrorwMargin;
+        private string arrowMargin;
         private string linkTextMargin;
         private int linkTextWidth;
         private bool isWindows7 = true;
@@ -62,22 +62,22 @@ namespace ObnoNix
             switch (TranslationManager.Instance.CurrentLanguage.Parent.TwoLetterISOLanguageName)
             {
                 case "de":
-                    this.arrorwMargin = "15,0,0,12";
+                    this.arrowMargin = "15,0,0,12";
                     this.linkTextMargin = "45,0,0,5";
                     this.linkTextWidth = 215;
                     break;
                 case "ru":
-                    this.arrorwMargin = "10,0,0,12";
+                    this.arrowMargin = "10,0,0,12";
                     this.linkTextMargin = "40,0,0,5";
                     this.linkTextWidth = 220;
                     break;
                 case "tr":
-                    this.arrorwMargin = "15,0,0,12";
+                    this.arrowMargin = "15,0,0,12";
                     this.linkTextMargin = "45,0,0,5";
                     this.linkTextWidth = 215;
                     break;
                 default:
-                    this.arrorwMargin = "20,0,0,12";
+                    this.arrowMargin = "20,0,0,12";
                     this.linkTextMargin = "60,0,0,5";
                     this.linkTextWidth = 200;
                     break;
@@ -86,7 +86,7 @@ namespace ObnoNix
 
         public string ArrowMargin
         {
-            get { return this.arrorwMargin; }
+            get { return this.arrowMargin; }
         }
 
         public string LinkTextMargin
