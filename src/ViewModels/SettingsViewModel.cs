@@ -505,7 +505,7 @@ namespace ObnoNix.ViewModels
             TimeSpan span = (TimeSpan)unloc;
             // Negative spans are made positive, and the time of day is formatted in the current
             // culture.
-            DateTime dateTime = new System.DateTime(Math.Abs(span.Ticks));
+            DateTime dateTime = new DateTime(Math.Abs(span.Ticks));
             return dateTime.ToShortTimeString();
         }
 

@@ -275,11 +275,11 @@ namespace ObnoNix.ViewModels
             {
                 // The tooltip offers the opposite action: "Restore" when maximized, "FullScreen"
                 // otherwise.
-                this.maxRestoreToolTip = TranslationManager.Instance.Translate("Restore") as string;
+                this.maxRestoreToolTip = TranslationManager.Instance.Translate("Restore");
             }
             else
             {
-                this.maxRestoreToolTip = TranslationManager.Instance.Translate("FullScreen") as string;
+                this.maxRestoreToolTip = TranslationManager.Instance.Translate("FullScreen");
                 
             }
 

@@ -121,7 +121,7 @@ namespace ObnoNix.ViewModels
             {
                 // The title is the translation of the current view's name, and it is refreshed on
                 // each navigation.
-                return (string)TranslationManager.Instance.Translate(controller.CurrentView.ToString());
+                return TranslationManager.Instance.Translate(controller.CurrentView);
             }   
         }
 
